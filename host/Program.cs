@@ -99,9 +99,11 @@ public static class Program
 			}
 			var target = GameObject.Find(words[0]);
 			var type = typeof(GameManager).Assembly.GetType(words[0]);
-			if(target != null) target.SendMessage(words[1], words.Length > 2 ? GameObject.Find(words[2]) : null);
-			else if(type != null) type.GetMethod(words[1]).Invoke(null, null);
-			else Console.WriteLine("No object named " + words[0]);
+			var tapped = words.Length > 2 ? GameObject.Find(words[2]) : null;
+			if(target == null && type == null) Console.WriteLine("No object named " + words[0]);
+			else if(words.Length > 2 && tapped == null) Console.WriteLine("No object named " + words[2]);
+			else if(target != null) target.SendMessage(words[1], tapped);
+			else type.GetMethod(words[1]).Invoke(null, null);
 			Engine.Frame(0);
 		}
 		catch(Exception e)
