@@ -179,6 +179,9 @@ public class AdsManager : MonoBehaviour
 
         if (instance.debugMode) Debug.Log("AdsManager:LoadInterstitialAd()");
 
+        // Release the previous ad before making the next.
+        if (_interstitialAd != null) _interstitialAd.Destroy();
+
         // Initialize an InterstitialAd.
         _interstitialAd = new InterstitialAd(INTERSTITIAL_AD_ID);
 
