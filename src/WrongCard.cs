@@ -41,11 +41,11 @@ public class WrongCard : MemoryGame {
 			allIds.Add(i);
 		}
 		
-		string[] strings = new string[]{ "spade", "heart", "diamond", "club" };
+		string[] pokerColors = new string[]{ "spade", "heart", "diamond", "club" };
 		
 		float firstCard_x 	= ((amount-1)>maxWidthCardsCount ? maxWidthCardsCount : amount-1) * (96 + margin)/-2;
 		// maxWidthCardsCount must be at least 1, or this integer division throws.
-		float firstCard_y 	= (Mathf.Floor((float)(amount/maxWidthCardsCount))*(128 + margin)/2);
+		float firstCard_y 	= Mathf.Floor(amount/maxWidthCardsCount)*(128 + margin)/2;
 		
 		int counter = 0;
 		int rowIndex = 0;
@@ -57,7 +57,7 @@ public class WrongCard : MemoryGame {
 			// Drawing without replacement keeps every dealt card distinct.
 			allIds.RemoveAt(index);
 			
-			string pokerColor = strings[id / 13];
+			string pokerColor = pokerColors[id / 13];
 			// Ids 0-12 are spades, 13-25 hearts, and so on. id 0 gives 2, id 11 gives 13, id 12
 			// gives 1.
 			int pokerNumber = ((id + 1) % 13) + 1;
@@ -101,7 +101,7 @@ public class WrongCard : MemoryGame {
 			card.GetComponent<UISprite>().enabled = true;
 			Vector3 cardPosition = card.transform.position;
 			// The target may be the card itself, so some cards can stay in place.
-			GameObject targetCard = cards[Random.Range(0, 				cards.Length)];
+			GameObject targetCard = cards[Random.Range(0, cards.Length)];
 			card.transform.position = targetCard.transform.position;
 			targetCard.transform.position = cardPosition;
 		}
