@@ -33,7 +33,7 @@ public class UIFrontpage : MonoBehaviour {
 		// the brain name, the level label and the sprite.
 		var level 	= GameManager.gameMode == GameMode.Classic ? ScoreManager.level : ScoreManager.myScoreExtreme;
 		instance.brainLabel.text 	= GameManager.Level2BrainName(level);
-		instance.levelLabel.text 	= string.Empty + level;
+		instance.levelLabel.text 	= level.ToString();
 
 		instance.startGameLabel.text = GameManager.gameMode == GameMode.Classic ? "Next Level" : "Continue from Level " + ScoreManager.level;
 
